@@ -33,7 +33,7 @@ public class Grad : MonoBehaviour
         RezultatiPamcenje.UpisiBrojSlusalicaZaOtkljucavanje(redniBrojGrada, brojSlusalicaZaOtkljucavanje);
         RezultatiPamcenje.UpisiBrojNivoaUGradu(redniBrojGrada, PrebrojNivoe());
 
-        int brojSlusalicaSkupljeno = 0;
+        int brojSlusalicaSkupljeno = RezultatiPamcenje.ProcitajBrojSlusalica();
 
         // City 0 is always unlocked and saved as unlocked, whatever the stored state says.
         if (redniBrojGrada == 0)

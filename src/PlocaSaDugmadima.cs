@@ -40,6 +40,48 @@ public class PlocaSaDugmadima : KursorObjekat {
         }
     }
 
+    public override void KursorStisnut(Vector3 pozicijaKursoraUProstoru)
+    {
+        // A running snap would fight the drag, so it is stopped and the body is held still.
+        StopCoroutine("PostavljanjeNaMesto");
+        rig.velocity = Vector2.zero;
+        rig.isKinematic = true;
+        plocaDrzana = true;
+        tacka = (Vector2)pozicijaKursoraUProstoru;
+        pocetnaPozicijaPloce = (Vector2)tra.position;
+
+        // A city button under the pointer is noted, as MisDodir does.
+        RaycastHit2D[] ho = new RaycastHit2D[2];
+        Physics2D.RaycastNonAlloc(tacka, Vector2.zero, ho);
+        dugmeSkript = null;
+        foreach (RaycastHit2D h in ho)
+        {
+            if (h.collider != null && h.collider.CompareTag("DugmeNaPloci"))
+            {
+                dugmeSkript = h.collider.GetComponent<Grad>();
+            }
+        }
+        dugmeDrzano = dugmeSkript;
+        if (dugmeDrzano)
+        {
+            dugmeSkript.DugmeStisnuto();
+            dugmeBiloNaMestu = dugmeSkript.DugmeNaMestu();
+        }
+    }
+
+    public override void KursorDrzan(Vector3 pozicijaKursoraUProstoru)
+    {
+        if (plocaDrzana)
+        {
+            // The board moves sideways with the pointer since the last sample.
+            Vector2 tackaStara = tacka;
+            tacka = (Vector2)pozicijaKursoraUProstoru;
+            Vector3 pozicija = tra.position;
+            pozicija.x += tacka.x - tackaStara.x;
+            tra.position = pozicija;
+        }
+    }
+
     public override void KursorPusten(Vector3 pozicijaKursoraUProstoru)
     {
         if (plocaDrzana)
