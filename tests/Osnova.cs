@@ -29,6 +29,15 @@ public abstract class Osnova
         Domacin.Klik(-3, 0);
     }
 
+    // From a city's levels back to the board, the second city to the middle, then opened.
+    protected static void OtvoriDrugiGrad()
+    {
+        Domacin.Pritisni("NazadNaGradove");
+        Domacin.Klik(10, 3);
+        Domacin.Cekaj(1);
+        Domacin.Klik(0, 3);
+    }
+
     // Over the gap and the obstacle to the end, without a death.
     protected static void PredjiNivo()
     {

@@ -38,10 +38,7 @@ public class Poslovi : Osnova
         Domacin.Pritisni("Igraj");
         Domacin.Klik(0, 3);
         Assert.Contains("Nivo 1-1 @ -3, 0", Ekran);
-        Domacin.Pritisni("NazadNaGradove");
-        Domacin.Klik(10, 3);
-        Domacin.Cekaj(1);
-        Domacin.Klik(0, 3);
+        OtvoriDrugiGrad();
         Assert.Contains("BrojSkupljenihSlusalica: 0/2", Ekran);
         Assert.DoesNotContain("Nivo 2-1", Ekran);
     }
@@ -193,10 +190,7 @@ public class Poslovi : Osnova
         Domacin.Pritisni("Izadji");
         Assert.Contains("NivoPostignuceZivot @ -3, 0", Ekran);
         Assert.DoesNotContain("NivoKatanac", Ekran);
-        Domacin.Pritisni("NazadNaGradove");
-        Domacin.Klik(10, 3);
-        Domacin.Cekaj(1);
-        Domacin.Klik(0, 3);
+        OtvoriDrugiGrad();
         Assert.Contains("BrojSkupljenihSlusalica: 1/2", Ekran);
     }
 
@@ -213,10 +207,7 @@ public class Poslovi : Osnova
         Assert.Contains("Nivo 1-2 @ 3, 0", Ekran);
 
         // Two headphones open the second city.
-        Domacin.Pritisni("NazadNaGradove");
-        Domacin.Klik(10, 3);
-        Domacin.Cekaj(1);
-        Domacin.Klik(0, 3);
+        OtvoriDrugiGrad();
         Assert.Contains("Nivo 2-1 @ -3, 0", Ekran);
     }
 

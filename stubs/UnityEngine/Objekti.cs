@@ -22,7 +22,7 @@ namespace UnityEngine
         internal readonly List<Component> komponente = new List<Component>();
         public Transform transform { get; }
 
-        public GameObject(string name = "GameObject")
+        public GameObject(string name)
         {
             this.name = name;
             transform = AddComponent<Transform>();
@@ -105,7 +105,7 @@ namespace UnityEngine
             set => localPosition = roditelj == null ? value : value - roditelj.position;
         }
 
-        public Transform parent { get => roditelj; set => SetParent(value); }
+        public Transform parent => roditelj;
 
         // Keeps the local position.
         public void SetParent(Transform novi)
