@@ -21,11 +21,17 @@ public abstract class Osnova
 
     protected static float StazaX => Motor.Sve<Sloj>()[0].transform.position.x;
 
-    // Board, the first city, its first level.
-    protected static void UdjiUNivo()
+    // The board, then the first city, already in the middle, opened.
+    protected static void OtvoriPrviGrad()
     {
         Domacin.Pritisni("Igraj");
         Domacin.Klik(0, 3);
+    }
+
+    // The first city's first level.
+    protected static void UdjiUNivo()
+    {
+        OtvoriPrviGrad();
         Domacin.Klik(-3, 0);
     }
 

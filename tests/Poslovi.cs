@@ -35,8 +35,7 @@ public class Poslovi : Osnova
     [Fact]
     public void GradPokazujeNivoeIliPorukuZakljucanog()
     {
-        Domacin.Pritisni("Igraj");
-        Domacin.Klik(0, 3);
+        OtvoriPrviGrad();
         Assert.Contains("Nivo 1-1 @ -3, 0", Ekran);
         OtvoriDrugiGrad();
         Assert.Contains("BrojSkupljenihSlusalica: 0/2", Ekran);
@@ -46,8 +45,7 @@ public class Poslovi : Osnova
     [Fact]
     public void ZakljucanNivoSeNeOtvaraOtkljucanSeUcitava()
     {
-        Domacin.Pritisni("Igraj");
-        Domacin.Klik(0, 3);
+        OtvoriPrviGrad();
         Assert.Contains("NivoKatanac @ 3, 0", Ekran);
         Assert.DoesNotContain("NivoPostignuce", Ekran);
         Domacin.Klik(3, 0);
