@@ -61,7 +61,7 @@ public class IspitivacPodloge : MonoBehaviour {
 	/// </summary>
 	private void OnTriggerEnter2D (Collider2D drugi) {
 		if (drugi.CompareTag ("Klizac")) {
-			if (brojKlizaca == 0) {
+			if (brojKlizaca <= 0) {
 				igracSkript.NaKlizacu();
 			}
 			brojKlizaca += 1;

@@ -17,8 +17,8 @@ public class Kursor : MonoBehaviour
     void Update()
     {
         // On the release frame GetMouseButton is false, so GetMouseButtonUp is checked to deliver
-        // the release.
-        if (Input.GetMouseButton(0) || Input.GetMouseButtonDown(0) || Input.GetMouseButtonUp(0))
+        // the release. Touches also press the left button, so the mouse is read only without them.
+        if (Input.touchCount == 0 && (Input.GetMouseButton(0) || Input.GetMouseButtonDown(0) || Input.GetMouseButtonUp(0)))
         {
             Vector3 pozicija= kam.ScreenToWorldPoint(Input.mousePosition);
             // A ray with zero direction acts as a point test at the pointer.

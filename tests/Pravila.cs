@@ -80,5 +80,25 @@ public class Pravila : Osnova
         Domacin.Prevuci(0, 0, 7, 0);
         Domacin.Cekaj(2);
         Assert.Equal(15, ploca.transform.position.x);
+
+        // On a phone a touch also presses the left button there; the press is forwarded once.
+        ploca.SetActive(false);
+        GameObject meta = new GameObject("Meta");
+        meta.layer = 20;
+        meta.AddComponent<BoxCollider2D>().size = new Vector2(4, 4);
+        Brojac brojac = meta.AddComponent<Brojac>();
+        (Input.touches, Input.mousePosition, Input.misDole) = (new[] { new Touch { phase = TouchPhase.Began } }, Vector3.zero, true);
+        Motor.Kadar();
+        (Input.touches, Input.misDole) = (new Touch[0], false);
+        Motor.Kadar();
+        Assert.Equal(1, brojac.stisnut);
+    }
+
+    class Brojac : KursorObjekat
+    {
+        public int stisnut;
+        public override void KursorStisnut(Vector3 pozicija) => stisnut++;
+        public override void KursorDrzan(Vector3 pozicija) { }
+        public override void KursorPusten(Vector3 pozicija) { }
     }
 }
