@@ -57,7 +57,7 @@ public class Grad : MonoBehaviour
         {
             Transform pos = gradZakljucanPoruka.transform;
             pos.Find("BrojSkupljenihSlusalica").GetComponent<Text>().text = brojSlusalicaSkupljeno + "/" + brojSlusalicaZaOtkljucavanje;
-            pos.Find("NapredakLinija").GetComponent<Image>().fillAmount = (float)brojSlusalicaSkupljeno / (float)brojSlusalicaZaOtkljucavanje;
+            pos.Find("NapredakLinija").GetComponent<Image>().fillAmount = (float)brojSlusalicaSkupljeno / brojSlusalicaZaOtkljucavanje;
         }
     }
 

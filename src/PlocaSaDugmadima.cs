@@ -47,8 +47,8 @@ public class PlocaSaDugmadima : KursorObjekat {
         rig.velocity = Vector2.zero;
         rig.isKinematic = true;
         plocaDrzana = true;
-        tacka = (Vector2)pozicijaKursoraUProstoru;
-        pocetnaPozicijaPloce = (Vector2)tra.position;
+        tacka = pozicijaKursoraUProstoru;
+        pocetnaPozicijaPloce = tra.position;
 
         // A city button under the pointer is noted, as MisDodir does.
         RaycastHit2D[] ho = new RaycastHit2D[2];
@@ -75,7 +75,7 @@ public class PlocaSaDugmadima : KursorObjekat {
         {
             // The board moves sideways with the pointer since the last sample.
             Vector2 tackaStara = tacka;
-            tacka = (Vector2)pozicijaKursoraUProstoru;
+            tacka = pozicijaKursoraUProstoru;
             Vector3 pozicija = tra.position;
             pozicija.x += tacka.x - tackaStara.x;
             tra.position = pozicija;
@@ -87,7 +87,7 @@ public class PlocaSaDugmadima : KursorObjekat {
         if (plocaDrzana)
         {
             Vector2 tackaStara = tacka;
-            tacka = (Vector2)pozicijaKursoraUProstoru;
+            tacka = pozicijaKursoraUProstoru;
             float deltaTime = Time.deltaTime;
 
             // Release speed comes from the last two cursor samples over one frame. Only the
@@ -116,7 +116,7 @@ public class PlocaSaDugmadima : KursorObjekat {
             {
                 // A held button only counts as pressed if the board moved less than
                 // daljinaZaAktiviranjeDugmeta since the grab. A longer drag just releases it.
-                if (Vector2.Distance( pocetnaPozicijaPloce, (Vector2) tra.position) < 
+                if (Vector2.Distance( pocetnaPozicijaPloce, tra.position) < 
                     daljinaZaAktiviranjeDugmeta )
                 {
                     Debug.Log("bilo na mestu " + dugmeBiloNaMestu);

@@ -42,7 +42,7 @@ public class SvaMesta : MonoBehaviour {
 
     public Vector2 Pozicija()
     {
-        return (Vector2)tra.position;
+        return tra.position;
     }
 
     public void PromeniPoziciju(Vector2 novaPozicija)
