@@ -74,8 +74,7 @@ public class Grad : MonoBehaviour
     {
         int ukupanBroj = 0;
         Transform pos = gradOtkljucanNivoi.transform;
-        int dete = pos.childCount;
-        for (int i = 0; i < dete; i++)
+        for (int i = 0; i < pos.childCount; i++)
         {
             // Only children tagged "Nivo" are counted. Other children of the levels object are
             // ignored.

@@ -151,8 +151,7 @@ public class MisDodir : MonoBehaviour
                 Vector2 prethodnaTacka = tacka;
                 tacka = kam.ScreenToWorldPoint(Input.mousePosition);
 
-                float vreme = Time.deltaTime;
-                Vector2 newBrzina = (tacka - prethodnaTacka) / vreme;
+                Vector2 newBrzina = (tacka - prethodnaTacka) / Time.deltaTime;
                 newBrzina.y = 0f;
 
                 if (newBrzina.x > maksBrz)

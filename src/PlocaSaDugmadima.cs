@@ -88,11 +88,10 @@ public class PlocaSaDugmadima : KursorObjekat {
         {
             Vector2 tackaStara = tacka;
             tacka = pozicijaKursoraUProstoru;
-            float deltaTime = Time.deltaTime;
 
             // Release speed comes from the last two cursor samples over one frame. Only the
             // horizontal part is kept.
-            Vector2 brzina = (tacka - tackaStara) / deltaTime;
+            Vector2 brzina = (tacka - tackaStara) / Time.deltaTime;
             brzina.y = 0;
 
             // Clamp to plus or minus maksimalnaBrzinaPloce. With the default of 20, a flick of 35
