@@ -50,21 +50,21 @@ public class MisDodir : MonoBehaviour
         plocaSkript.PromeniBrzinu(Vector2.zero);
         plocaSkript.PromeniRigAkt(false);
 
-        float koliziPozicija = plocaSkript.Pozicija().x;
+        float mestoPloce = plocaSkript.Pozicija().x;
         float krajnjeMesto = 0f;
-        if (koliziPozicija < -15f)
+        if (mestoPloce < -15f)
         {
             krajnjeMesto = -20f;
         }
-        else if (koliziPozicija < -5f)
+        else if (mestoPloce < -5f)
         {
             krajnjeMesto = -10f;
         }
-        else if (koliziPozicija < 5f)
+        else if (mestoPloce < 5f)
         {
             krajnjeMesto = 0f;
         }
-        else if (koliziPozicija < 15f)
+        else if (mestoPloce < 15f)
         {
             krajnjeMesto = 10f;
         }
