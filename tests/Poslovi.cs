@@ -111,14 +111,14 @@ public class Poslovi : Osnova
         Domacin.Cekaj(3.6f);
         string izlaz = Izlaz(() =>
         {
-            while (!Ekran.Contains("Zivoti: x3")) Domacin.Cekaj(0.02f);
+            while (!Ekran.Contains("Zivoti: x3")) Domacin.Cekaj(Motor.Korak);
         });
         Assert.Contains("[vibracija]", izlaz);
         float mrtav = StazaX;
         List<float> kamera = new List<float>();
         for (int i = 0; i < 30; i++)
         {
-            Domacin.Cekaj(0.02f);
+            Domacin.Cekaj(Motor.Korak);
             kamera.Add(Motor.Sve<Camera>()[0].transform.position.x);
         }
         Assert.Contains(kamera, x => x != 0);
